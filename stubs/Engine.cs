@@ -27,7 +27,7 @@ namespace UnityEngine
                         m.awoken = m.started = false;
                 }
                 clone.transform = clone.GetComponent<Transform>();
-                Engine.objects.Add(clone);
+                Engine.Objects.Add(clone);
             }
             return copy;
         }
@@ -57,7 +57,7 @@ namespace UnityEngine
         {
             this.name = name;
             transform = AddComponent<Transform>();
-            Engine.objects.Add(this);
+            Engine.Objects.Add(this);
         }
 
         public GameObject gameObject => this;
@@ -85,8 +85,8 @@ namespace UnityEngine
                 Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
-        public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
-        public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
+        public static GameObject Find(string name) => Engine.Objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+        public static GameObject FindGameObjectWithTag(string tag) => Engine.Objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
     }
 
     public class Component : Object
@@ -120,7 +120,8 @@ namespace UnityEngine
     public static class Engine
     {
         public const float FrameTime = 0.02f;
-        internal static readonly List<GameObject> objects = new List<GameObject>();
+        /// <summary>The scene's objects; an object taken out of it is kept as a prefab.</summary>
+        public static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<(GameObject obj, double at)> destroys = new List<(GameObject, double)>();
         static readonly List<(MonoBehaviour owner, IEnumerator routine, double at)> routines = new List<(MonoBehaviour, IEnumerator, double)>();
         internal static double time;
@@ -133,7 +134,6 @@ namespace UnityEngine
         /// <summary>What the last frame drew: the renderer's stand-in.</summary>
         public static readonly List<string> Drawn = new List<string>();
         public static bool QuitCalled;
-        public static IReadOnlyList<GameObject> Objects => objects;
 
         internal static void Say(string line)
         {
@@ -144,7 +144,7 @@ namespace UnityEngine
         /// <summary>Empties the scene and sets time, audio, input and level back to a fresh start.</summary>
         public static void Clear()
         {
-            objects.Clear(); destroys.Clear(); routines.Clear(); Log.Clear(); Drawn.Clear();
+            Objects.Clear(); destroys.Clear(); routines.Clear(); Log.Clear(); Drawn.Clear();
             time = 0; levelToLoad = null; keyNext = null; clickNext = null; QuitCalled = false;
             Time.timeScale = 1; AudioListener.volume = 1; AudioListener.pause = false; Application.loadedLevel = 0;
         }
@@ -195,7 +195,7 @@ namespace UnityEngine
             catch (Exception e) { Say("exception in coroutine of " + owner.GetType().Name + ": " + e.Message); }
         }
 
-        static bool Running(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
+        static bool Running(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy && Objects.Contains(b.gameObject);
 
         public static void Frames(int count)
         {
@@ -207,7 +207,7 @@ namespace UnityEngine
         {
             keyDown = keyNext; keyNext = null;
             click = clickNext; clickNext = null;
-            var behaviours = objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
+            var behaviours = Objects.ToArray().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
             foreach (var b in behaviours.Where(b => !b.awoken && b.gameObject.activeInHierarchy))
             {
                 b.awoken = true;
@@ -228,7 +228,7 @@ namespace UnityEngine
             time += Time.deltaTime;
             foreach (var r in routines.ToArray())
             {
-                bool alive = objects.Contains(r.owner.gameObject) && r.owner.gameObject.activeInHierarchy;
+                bool alive = Objects.Contains(r.owner.gameObject) && r.owner.gameObject.activeInHierarchy;
                 if (!alive || (Time.timeScale > 0 && time >= r.at - 1e-6))
                 {
                     routines.Remove(r);
@@ -239,11 +239,11 @@ namespace UnityEngine
             foreach (var d in destroys.Where(d => d.at <= time + 1e-6).ToArray())
             {
                 destroys.Remove(d);
-                objects.RemoveAll(o => IsUnder(o.transform, d.obj));
+                Objects.RemoveAll(o => IsUnder(o.transform, d.obj));
             }
             if (levelToLoad is int level)
             {
-                objects.Clear(); destroys.Clear(); routines.Clear();
+                Objects.Clear(); destroys.Clear(); routines.Clear();
                 levelToLoad = null;
                 Application.loadedLevel = level;
                 Say("loaded level " + level);
