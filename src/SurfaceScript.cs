@@ -20,6 +20,7 @@ public class SurfaceScript : MonoBehaviour
 
 				Color color = newMat.color;
 				color.a = transform.parent.GetComponent<MarkerScript> ().objectScript.surfaceOpacity;
+				newMat.color = color;
 				gameObject.GetComponent<MeshRenderer> ().sharedMaterial = newMat;
 		}
 

@@ -35,19 +35,19 @@ public class compl_fail : MonoBehaviour {
             AdsManager.Instance.ShowUnityAdmobApplovin();
 
 
-            int level = PlayerPrefs.GetInt("count");
-            // "count" only rises by one, and only when the current scene index is above the stored
+            int level = PlayerPrefs.GetInt("unLock");
+            // "unLock" only rises by one, and only when the current scene index is above the stored
             // value; replaying older levels leaves it unchanged. Example: stored 2, scene 3 saves
             // 3.
             if (Application.loadedLevel > level)
             {
                 level++;
             }
-            PlayerPrefs.SetInt("count",level);
+            PlayerPrefs.SetInt("unLock",level);
 
 
 
-            // Time stops after the ad call; next() loads a scene without resetting timeScale.
+            // Time stops after the ad call; restart(), menu() and next() set it back.
             Time.timeScale = 0;
 
         }
@@ -83,6 +83,7 @@ public class compl_fail : MonoBehaviour {
     {
         AudioListener.volume = 1;
         GetComponent<AudioSource>().mute = false;
+        Time.timeScale = 1;
         Application.LoadLevel(Application.loadedLevel + 1);
 	}
 
