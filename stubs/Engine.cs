@@ -81,7 +81,10 @@ namespace UnityEngine
         /// <summary>Calls the method on every component that has it; logs when none does.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            if (components.ToArray().Count(c => Engine.Call(c, methodName, value)) == 0)
+            bool received = false;
+            foreach (var c in components.ToArray())
+                received |= Engine.Call(c, methodName, value);
+            if (!received)
                 Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
@@ -218,13 +221,11 @@ namespace UnityEngine
                 b.started = true;
                 Call(b, "Start");
             }
-            foreach (var message in new[] { "Update", "OnGUI" })
-            {
-                if (message == "OnGUI")
-                    Drawn.Clear();
-                foreach (var b in behaviours.Where(b => b.started && Running(b)))
-                    Call(b, message);
-            }
+            foreach (var b in behaviours.Where(b => b.started && Running(b)))
+                Call(b, "Update");
+            Drawn.Clear();
+            foreach (var b in behaviours.Where(b => b.started && Running(b)))
+                Call(b, "OnGUI");
             time += Time.deltaTime;
             foreach (var r in routines.ToArray())
             {
