@@ -81,10 +81,7 @@ namespace UnityEngine
         /// <summary>Calls the method on every component that has it; logs when none does.</summary>
         public void SendMessage(string methodName, object value = null)
         {
-            bool received = false;
-            foreach (var c in components.ToArray())
-                received |= Engine.Call(c, methodName, value);
-            if (!received)
+            if (!Engine.Deliver(this, methodName, value))
                 Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
@@ -170,11 +167,14 @@ namespace UnityEngine
             Deliver(b, "OnTriggerEnter", a.GetComponent<Collider>() ?? new Collider { gameObject = a });
         }
 
-        static void Deliver(GameObject target, string method, object value)
+        /// <summary>The message to every component of an active object that has the method; false when none has.</summary>
+        internal static bool Deliver(GameObject target, string method, object value)
         {
+            bool received = false;
             if (target.activeInHierarchy)
                 foreach (var c in target.components.ToArray())
-                    Call(c, method, value);
+                    received |= Call(c, method, value);
+            return received;
         }
 
         /// <summary>Calls a message method, private or public; an exception is logged as Unity does.</summary>
