@@ -54,12 +54,15 @@ public class ParkingScrpt : MonoBehaviour
 				{
 					
 						// Hides the current cube and reveals the next, moving the guide one step
-						// along the array.
+						// along the array; the last cube has no next.
 						GloCube[EnableCubes].SetActive (false);
 
+						if (EnableCubes + 1 < length)
+						{
 						GloCube [EnableCubes + 1].SetActive (true);
 								
 										EnableCubes = EnableCubes + 1;
+						}
 
 						}
 

@@ -34,11 +34,13 @@ public class GameMenuTests : SceneTest
         menu.gameObject.SendMessage("Play");
         Assert.False(menu.MainMenu.activeSelf);
         Assert.True(menu.LevelSelection.activeSelf);
-        AudioListener.pause = true;
+        menu.gameObject.SendMessage("Soundon");
         menu.gameObject.SendMessage("Back");
         Assert.True(menu.MainMenu.activeSelf);
         Assert.False(menu.LevelSelection.activeSelf);
         Assert.False(AudioListener.pause);
+        Assert.True(menu.SoundOn.activeSelf);
+        Assert.False(menu.SoundOff.activeSelf);
     }
 
     [Fact]

@@ -212,6 +212,11 @@ public class ParkingTests : SceneTest
         Assert.Equal(new[] { true, false, false }, parking.GloCube.Select(c => c.activeSelf));
         Engine.Enter(parking.gameObject, Make("guide", true, "GloCube"));
         Assert.Equal(new[] { false, true, false }, parking.GloCube.Select(c => c.activeSelf));
+        Engine.Enter(parking.gameObject, Make("guide", true, "GloCube"));
+        Engine.Enter(parking.gameObject, Make("bay", true, "Finish"));
+        Engine.Enter(parking.gameObject, Make("guide", true, "GloCube"));
+        Assert.Equal(new[] { false, false, false }, parking.GloCube.Select(c => c.activeSelf));
+        Assert.False(parking.SliderInc);
     }
 
     [Fact]
