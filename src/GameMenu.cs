@@ -41,9 +41,7 @@ public class GameMenu : MonoBehaviour {
 public void Back()
 	{
 		// Returning to the main menu also resumes audio, and the toggle shows it.
-		AudioListener.pause = false;
-		SoundOff.SetActive (false);
-		SoundOn.SetActive (true);
+		Soundoff ();
 		LevelSelection.SetActive (false);
 		MainMenu.SetActive (true);
 
